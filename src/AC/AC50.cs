@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Text;
+using ACDbDef = ITAM.AC.AC_52.ACDeclare;
 namespace ITAM.AC
 {
   /// <summary>

@@ -7,6 +7,8 @@ using System.Security.Cryptography;
 using System.Net.Mail;
 using System.Diagnostics;
 
+using ACDbDef = ITAM.AC.AC_52.ACDeclare;
+
 namespace ITAM.AC
 {
 	public abstract class ACDb

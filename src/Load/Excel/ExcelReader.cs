@@ -2,10 +2,11 @@ using System;
 using System.Reflection;
 using System.Data;
 using System.Data.Common;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace ITAM.Load.Excel
 {
+    using Excel = Microsoft.Office.Interop.Excel;
+
     /// <summary>
     /// Reads a sheet through a hidden Excel instance; every public call opens the workbook, copies
     /// the cells into memory and quits Excel before it returns.
