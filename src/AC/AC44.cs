@@ -336,7 +336,7 @@ namespace ITAM.AC
         [DllImport("aamapi44.dll", EntryPoint = "AmGetFieldBlobLength", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
         static extern int Am_GetFieldBlobLength(int hApiRecord, int lFieldId);
         [DllImport("aamapi44.dll", EntryPoint = "AmGetFieldBlobValue", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-        static extern int Am_GetFieldBlobValue(int hApiRecord, StringBuilder strpmembufBlob, int lmembufBlob);
+        static extern int Am_GetFieldBlobValue(int hApiRecord, byte[] pmembufBlob, int lmembufBlob);
 
 
         [DllImport("aamapi44.dll", EntryPoint = "AmOpenConnection", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
@@ -1831,13 +1831,13 @@ namespace ITAM.AC
         }
 
         /// <summary>
-        /// A fixed 100000 is used as the buffer size. The native side fills strAmBuf, but the
-        /// method returns byteAmBuf, which ClearByteBuffer has just reset.
+        /// A fixed 100000 is used as the buffer size. The native side fills byteAmBuf, which the
+        /// method returns.
         /// </summary>
         public override byte[] AmGetFieldBlobValue(int hApiRecord)
         {
             ClearByteBuffer(100000);
-            lAmStatus = Am_GetFieldBlobValue(hApiRecord, strAmBuf, 100000);
+            lAmStatus = Am_GetFieldBlobValue(hApiRecord, byteAmBuf, 100000);
             return byteAmBuf;
         }
 

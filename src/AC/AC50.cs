@@ -296,7 +296,7 @@ namespace ITAM.AC
     [DllImportAttribute("aamapi50.dll", EntryPoint="AmGetFieldBlobLength", ExactSpelling=true, CharSet=System.Runtime.InteropServices.CharSet.Ansi, SetLastError=true)]
     private static extern int       Am_GetFieldBlobLength( int hApiRecord, int lFieldId );
     [DllImportAttribute("aamapi50.dll", EntryPoint="AmGetFieldBlobValue", ExactSpelling=true, CharSet=System.Runtime.InteropServices.CharSet.Ansi, SetLastError=true)]
-    private static extern int       Am_GetFieldBlobValue( int hApiRecord, StringBuilder strpmembufBlob, int lmembufBlob );
+    private static extern int       Am_GetFieldBlobValue( int hApiRecord, byte[] pmembufBlob, int lmembufBlob );
     [DllImportAttribute("aamapi50.dll", EntryPoint="AmOpenConnection", ExactSpelling=true, CharSet=System.Runtime.InteropServices.CharSet.Ansi, SetLastError=true)]
     private static extern int       Am_OpenConnection( [In, MarshalAs(UnmanagedType.LPStr)] string strDataSource, [In, MarshalAs(UnmanagedType.LPStr)] string strUser, [In, MarshalAs(UnmanagedType.LPStr)] string strPwd );
     [DllImportAttribute("aamapi50.dll", EntryPoint="AmSetDbOption", ExactSpelling=true, CharSet=System.Runtime.InteropServices.CharSet.Ansi, SetLastError=true)]
@@ -1926,8 +1926,8 @@ namespace ITAM.AC
         // call.
         ClearByteBuffer(100000);
 
-        // The native call writes into strAmBuf, while the method returns byteAmBuf.
-        lAmStatus = Am_GetFieldBlobValue(hApiRecord, strAmBuf, 100000);
+        // The native call writes into byteAmBuf, which the method returns.
+        lAmStatus = Am_GetFieldBlobValue(hApiRecord, byteAmBuf, 100000);
 
         return byteAmBuf;
     }

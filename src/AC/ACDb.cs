@@ -668,8 +668,8 @@ namespace ITAM.AC
 						}
 
 						// Cells are assigned by position, which matches the column positions
-						// because both loops run 0 to fieldCount-1.
-						dr[i] = fieldValue;
+						// because both loops run 0 to fieldCount-1. An empty date is DBNull.
+						dr[i] = fieldValue ?? DBNull.Value;
 					}
 					dt.Rows.Add(dr);
 					
