@@ -567,8 +567,8 @@ EXPORT int AmGetConnection(const char *source, const char *sudoer, const char *p
 	sqlite3 *db = NULL;
 	int h;
 	(void)sudoer; (void)pwd;
+	/* A file that can't be opened gives 0, which the callers turn into their own message. */
 	if (!source || sqlite3_open_v2(source, &db, SQLITE_OPEN_READWRITE, NULL) != SQLITE_OK) {
-		fail(AME_ERROR, "Can't open database '%s': %s", source ? source : "", db ? sqlite3_errmsg(db) : "");
 		sqlite3_close_v2(db);
 		return 0;
 	}
@@ -1559,7 +1559,303 @@ EXPORT int AmGetFieldSize(int h)
 	return n;
 }
 
-/* ------------------------------------------------------------------ values */
+/* A table column's field handle, or 0. */
+static int column_field(int cnx, const char *table, const char *col)
+{
+	char **names, **decls;
+	int n = table_columns(objs[cnx].db, table, &names, &decls, NULL), i = find_name(names, n, col ? col : "");
+	int h = i >= 0 ? field_handle(cnx, table, names[i], decls[i], 0, i) : 0;
+	strs_free(names, n); strs_free(decls, n);
+	return h;
+}
+
+static int count_rows(sqlite3 *db, const char *sql, const char *a, const char *b)
+{
+	sqlite3_stmt *st = prepare(db, sql, 2, a, b);
+	int n = st && sqlite3_step(st) == SQLITE_ROW ? sqlite3_column_int(st, 0) : 0;
+	sqlite3_finalize(st);
+	return n;
+}
+
+/* ------------------------------------------------------------------ database description */
+
+EXPORT int AmGetTableCount(int h)
+{
+	sqlite3 *db = cnx_db(h);
+	return db ? (int)scalar(db, "SELECT count(*) FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite!_%' ESCAPE '!'") : 0;
+}
+
+EXPORT int AmGetTable(int h, int pos)
+{
+	sqlite3 *db = cnx_db(h);
+	sqlite3_stmt *st;
+	char *name = NULL;
+	int t;
+	if (!db)
+		return 0;
+	st = prepare(db, "SELECT name FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite!_%' ESCAPE '!' ORDER BY name LIMIT 1 OFFSET ?", 0);
+	sqlite3_bind_int(st, 1, pos);
+	if (st && sqlite3_step(st) == SQLITE_ROW)
+		name = dup((const char *)sqlite3_column_text(st, 0));
+	sqlite3_finalize(st);
+	if (!name) {
+		fail(AME_INVALID_PARAM, "Invalid table position %d", pos);
+		return 0;
+	}
+	t = table_handle(h, name);
+	free(name);
+	return t;
+}
+
+EXPORT int AmGetTableFromName(int h, const char *name) { return table_handle(h, name); }
+
+static int table_text(int h, char *buf, int len)
+{
+	Obj *t = need(h, H_TABLE);
+	return put(buf, len, t ? t->table : "");
+}
+
+EXPORT int AmGetTableName(int h, char *buf, int len) { return table_text(h, buf, len); }
+EXPORT int AmGetTableSqlName(int h, char *buf, int len) { return table_text(h, buf, len); }
+EXPORT int AmGetTableLabel(int h, char *buf, int len) { return table_text(h, buf, len); }
+EXPORT int AmGetTableDescription(int h, char *buf, int len) { return table_text(h, buf, len); }
+EXPORT int AmGetTableRights(int h, char *buf, int len) { need(h, H_TABLE); return put(buf, len, ""); }
+
+EXPORT int AmGetMainField(int h)
+{
+	Obj *t = need(h, H_TABLE);
+	return t ? column_field(t->cnx, t->table, t->pk) : 0;
+}
+
+EXPORT int AmGetMemoField(int h)
+{
+	Obj *t = need(h, H_TABLE);
+	int i;
+	for (i = 0; t && i < t->nt; i++)
+		if (field_type(t->tdecl[i], NULL) == FT_MEMO)
+			return field_handle(t->cnx, t->table, t->tname[i], t->tdecl[i], 0, i);
+	return 0;
+}
+
+/* A declared foreign key l<Link>Id is link <Link>; by position, or by name when name is given. */
+static int link_handle(int h, int pos, const char *name)
+{
+	Obj *t = need(h, H_TABLE);
+	sqlite3_stmt *st;
+	int i = 0, l = 0;
+	if (!t)
+		return 0;
+	st = prepare(objs[t->cnx].db, "SELECT \"from\", \"table\", \"to\" FROM pragma_foreign_key_list(?) ORDER BY id, seq", 1, t->table);
+	while (st && sqlite3_step(st) == SQLITE_ROW) {
+		const char *from = (const char *)sqlite3_column_text(st, 0);
+		char link[256];
+		size_t n = strlen(from);
+		if (n > 3 && from[0] == 'l' && strcmp(from + n - 2, "Id") == 0)
+			snprintf(link, sizeof link, "%.*s", (int)n - 3, from + 1);
+		else
+			snprintf(link, sizeof link, "%s", from);
+		if (name ? strcasecmp(link, name) == 0 : i == pos) {
+			char **names, **decls, *pk = NULL;
+			const char *target = (const char *)sqlite3_column_text(st, 1), *to = (const char *)sqlite3_column_text(st, 2);
+			int nt = table_columns(objs[t->cnx].db, target, &names, &decls, &pk);
+			Obj *f;
+			l = field_handle(t->cnx, objs[h].table, from, "INTEGER", 0, 0);
+			f = &objs[l];
+			f->link = 1;
+			f->primary = 0;
+			f->linkFrom = dup(link);
+			f->linkTable = dup(target);
+			f->linkTo = dup(to ? to : pk);
+			strs_free(names, nt); strs_free(decls, nt);
+			free(pk);
+			break;
+		}
+		i++;
+	}
+	sqlite3_finalize(st);
+	if (!l && name)
+		fail(AME_INVALID_PARAM, "Unknown link '%s'", name);
+	else if (!l)
+		fail(AME_INVALID_PARAM, "Invalid link position %d", pos);
+	return l;
+}
+
+EXPORT int AmGetLinkCount(int h)
+{
+	Obj *t = need(h, H_TABLE);
+	return t ? count_rows(objs[t->cnx].db, "SELECT count(*) FROM pragma_foreign_key_list(?) WHERE ?2 IS NULL", t->table, NULL) : 0;
+}
+
+EXPORT int AmGetLink(int h, int pos) { return link_handle(h, pos, NULL); }
+EXPORT int AmGetLinkFromName(int h, const char *name) { return link_handle(h, 0, name ? name : ""); }
+
+EXPORT int AmGetIndexCount(int h)
+{
+	Obj *t = need(h, H_TABLE);
+	return t ? count_rows(objs[t->cnx].db, "SELECT count(*) FROM pragma_index_list(?) WHERE ?2 IS NULL", t->table, NULL) : 0;
+}
+
+EXPORT int AmGetIndex(int h, int pos)
+{
+	Obj *t = need(h, H_TABLE);
+	sqlite3_stmt *st;
+	int i = 0;
+	if (!t)
+		return 0;
+	st = prepare(objs[t->cnx].db, "SELECT name, \"unique\" FROM pragma_index_list(?) ORDER BY seq DESC", 1, t->table);
+	while (st && sqlite3_step(st) == SQLITE_ROW) {
+		if (i++ == pos) {
+			int x = obj_new(H_INDEX, objs[h].cnx);
+			objs[x].table = dup(objs[h].table);
+			objs[x].col = dup((const char *)sqlite3_column_text(st, 0));
+			objs[x].primary = sqlite3_column_int(st, 1);
+			sqlite3_finalize(st);
+			return x;
+		}
+	}
+	sqlite3_finalize(st);
+	fail(AME_INVALID_PARAM, "Invalid index position %d", pos);
+	return 0;
+}
+
+EXPORT int AmGetIndexName(int h, char *buf, int len)
+{
+	Obj *x = need(h, H_INDEX);
+	return put(buf, len, x ? x->col : "");
+}
+
+/* 1 for a unique index. */
+EXPORT int AmGetIndexFlags(int h)
+{
+	Obj *x = need(h, H_INDEX);
+	return x ? x->primary : 0;
+}
+
+EXPORT int AmGetIndexFieldCount(int h)
+{
+	Obj *x = need(h, H_INDEX);
+	return x ? count_rows(objs[x->cnx].db, "SELECT count(*) FROM pragma_index_info(?) WHERE ?2 IS NULL", x->col, NULL) : 0;
+}
+
+EXPORT int AmGetIndexField(int h, int pos)
+{
+	Obj *x = need(h, H_INDEX);
+	sqlite3_stmt *st;
+	char *col = NULL;
+	int f;
+	if (!x)
+		return 0;
+	st = prepare(objs[x->cnx].db, "SELECT name FROM pragma_index_info(?) ORDER BY seqno LIMIT 1 OFFSET ?", 0);
+	sqlite3_bind_text(st, 1, x->col, -1, SQLITE_TRANSIENT);
+	sqlite3_bind_int(st, 2, pos);
+	if (st && sqlite3_step(st) == SQLITE_ROW)
+		col = dup((const char *)sqlite3_column_text(st, 0));
+	sqlite3_finalize(st);
+	f = col ? column_field(objs[h].cnx, objs[h].table, col) : 0;
+	if (!f)
+		fail(AME_INVALID_PARAM, "Invalid index field position %d", pos);
+	free(col);
+	return f;
+}
+
+static Obj *field_of(int h)
+{
+	return need(h, H_FIELD);
+}
+
+EXPORT int AmIsFieldPrimaryKey(int h) { Obj *f = field_of(h); return f ? f->primary : 0; }
+EXPORT int AmIsFieldMainKey(int h) { return AmIsFieldPrimaryKey(h); }
+EXPORT int AmIsLink(int h) { Obj *f = field_of(h); return f ? f->link : 0; }
+
+EXPORT int AmIsFieldForeignKey(int h)
+{
+	Obj *f = field_of(h);
+	return f && !f->link ? count_rows(objs[f->cnx].db, "SELECT count(*) FROM pragma_foreign_key_list(?1) WHERE \"from\" = ?2 COLLATE NOCASE", f->table, f->col) > 0 : 0;
+}
+
+EXPORT int AmIsFieldIndexed(int h)
+{
+	Obj *f = field_of(h);
+	if (!f || f->link)
+		return 0;
+	return f->primary || count_rows(objs[f->cnx].db, "SELECT count(*) FROM pragma_index_list(?1) AS il, pragma_index_info(il.name) AS ii WHERE ii.name = ?2 COLLATE NOCASE", f->table, f->col) > 0;
+}
+
+static Obj *link_of(int h)
+{
+	Obj *f = field_of(h);
+	if (f && !f->link) {
+		fail(AME_INVALID_PARAM, "Field %s is not a link", f->col);
+		return NULL;
+	}
+	return f;
+}
+
+EXPORT int AmGetSourceTable(int h) { Obj *f = link_of(h); return f ? table_handle(f->cnx, f->table) : 0; }
+EXPORT int AmGetTargetTable(int h) { Obj *f = link_of(h); return f ? table_handle(f->cnx, f->linkTable) : 0; }
+EXPORT int AmGetForeignKey(int h) { Obj *f = link_of(h); return f ? column_field(f->cnx, f->table, f->col) : 0; }
+EXPORT int AmGetLinkDstField(int h) { Obj *f = link_of(h); return f ? column_field(f->cnx, f->linkTable, f->linkTo) : 0; }
+
+static int field_text(int h, char *buf, int len)
+{
+	Obj *f = field_of(h);
+	return put(buf, len, f ? (f->link ? f->linkFrom : f->col) : "");
+}
+
+EXPORT int AmGetFieldSqlName(int h, char *buf, int len) { return field_text(h, buf, len); }
+EXPORT int AmGetFieldLabel(int h, char *buf, int len) { return field_text(h, buf, len); }
+EXPORT int AmGetFieldDescription(int h, char *buf, int len) { return field_text(h, buf, len); }
+EXPORT int AmGetFieldFormat(int h, char *buf, int len) { field_of(h); return put(buf, len, ""); }
+
+EXPORT int AmGetFieldLabelFromName(int h, const char *table, const char *field, char *buf, int len)
+{
+	sqlite3 *db = cnx_db(h);
+	char **names, **decls;
+	int n, i;
+	if (!db)
+		return put(buf, len, "");
+	n = table_columns(db, table ? table : "", &names, &decls, NULL);
+	i = find_name(names, n, field ? field : "");
+	put(buf, len, i >= 0 ? names[i] : "");
+	strs_free(names, n); strs_free(decls, n);
+	return 0;
+}
+
+EXPORT int AmGetFieldFormatFromName(int h, const char *table, const char *field, char *buf, int len)
+{
+	(void)table; (void)field;
+	cnx_db(h);
+	return put(buf, len, "");
+}
+
+EXPORT int AmTableDesc(int h, const char *table, char *buf, int len)
+{
+	sqlite3 *db = cnx_db(h);
+	char *name = db ? table_name(db, table ? table : "") : NULL;
+	put(buf, len, name ? name : "");
+	free(name);
+	return 0;
+}
+
+/* What SQLite has no word for (features, calculated fields, hierarchy, typed links, relation tables) answers 0 or "". */
+#define NONE(name, kind) EXPORT int name(int h) { need(h, kind); return 0; }
+#define NONE_AT(name, kind) EXPORT int name(int h, int pos) { (void)pos; need(h, kind); return 0; }
+NONE(AmGetFeatCount, H_TABLE) NONE_AT(AmGetFeat, H_TABLE) NONE(AmGetCalcFieldCount, H_TABLE) NONE_AT(AmGetCalcField, H_TABLE)
+NONE(AmGetAutoReferIndex, H_TABLE) NONE(AmGetReconcIndex, H_TABLE) NONE(AmGetInternationalIndex, H_TABLE)
+NONE(AmGetHierarchyParentField, H_TABLE) NONE(AmGetHierarchyField, H_TABLE) NONE(AmGetHierarchyTestField, H_TABLE)
+NONE(AmGetReverseLink, H_FIELD) NONE(AmGetLinkType, H_FIELD) NONE(AmGetLinkCardinality, H_FIELD) NONE(AmIsTypedLink, H_FIELD)
+NONE(AmGetTypedLinkField, H_FIELD) NONE(AmGetFieldUserType, H_FIELD) NONE(AmHasRelTable, H_FIELD) NONE(AmGetRelTable, H_FIELD)
+NONE(AmGetRelSrcField, H_FIELD) NONE(AmGetRelDstField, H_FIELD)
+NONE(AmArchiveRecord, H_RECORD) NONE(AmBackupRecord, H_RECORD) NONE(AmRestoreRecord, H_RECORD)
+EXPORT int AmGetHierarchyLastCs(int h, char *buf, int len) { need(h, H_TABLE); return put(buf, len, ""); }
+EXPORT int AmAddLink(int h, const char *link, int dest) { (void)link; (void)dest; need(h, H_RECORD); return 0; }
+EXPORT int AmRemoveLink(int h, const char *link, int dest) { (void)link; (void)dest; need(h, H_RECORD); return 0; }
+EXPORT int AmCreateLink(int h, const char *link, int dest) { (void)link; (void)dest; need(h, H_RECORD); return 0; }
+EXPORT int AmDeleteLink(int h, const char *link, int dest) { (void)link; (void)dest; need(h, H_RECORD); return 0; }
+EXPORT int AmGetLinkFeatureValue(int h, int pos, int rec) { (void)pos; (void)rec; need(h, 0); return 0; }
+EXPORT int AmSetLinkFeatureValue(int h, const char *feat, const char *self, int id) { (void)feat; (void)self; (void)id; need(h, H_RECORD); return 0; }
+
+/* ------------------------------------------------------------------ values and dates */
 
 EXPORT int AmSqlTextConst(const char *text, char *buf, int len)
 {
@@ -1568,3 +1864,363 @@ EXPORT int AmSqlTextConst(const char *text, char *buf, int len)
 	sqlite3_free(out);
 	return 0;
 }
+
+EXPORT int AmCurrentDate(void) { return (int)time(NULL); }
+EXPORT int AmCurrentServerDate(int h) { return cnx_db(h) ? (int)time(NULL) : 0; }
+EXPORT int AmDateAdd(int start, int duration) { return start + duration; }
+EXPORT int AmDateAddLogical(int start, int duration) { return start + duration; }
+EXPORT int AmDateDiff(int end, int start) { return end - start; }
+
+static int date_string(int h, int t, char *buf, int len)
+{
+	char text[80];
+	if (!cnx_db(h))
+		return put(buf, len, "");
+	unix_to_date(t, text, sizeof text);
+	return put(buf, len, text);
+}
+
+static int date_parse(int h, const char *s)
+{
+	struct tm tm;
+	if (!cnx_db(h))
+		return 0;
+	if (!parse_date(s ? s : "", &tm)) {
+		fail(AME_INVALID_VALUE, "Invalid date '%s'", s ? s : "");
+		return 0;
+	}
+	return (int)timegm(&tm);
+}
+
+EXPORT int AmConvertDateUnixToString(int h, int t, char *buf, int len) { return date_string(h, t, buf, len); }
+EXPORT int AmConvertDateUnixToIntl(int h, int t, char *buf, int len) { return date_string(h, t, buf, len); }
+EXPORT int AmConvertDateStringToUnix(int h, const char *s) { return date_parse(h, s); }
+EXPORT int AmConvertDateIntlToUnix(int h, const char *s) { return date_parse(h, s); }
+
+EXPORT double AmConvertStringToDouble(const char *s) { return s ? strtod(s, NULL) : 0; }
+EXPORT double AmConvertStringToMonetary(const char *s) { return s ? strtod(s, NULL) : 0; }
+
+EXPORT int AmConvertDoubleToString(double d, char *buf, int len)
+{
+	char text[64];
+	snprintf(text, sizeof text, "%.15g", d);
+	return put(buf, len, text);
+}
+
+EXPORT int AmConvertMonetaryToString(double d, char *buf, int len)
+{
+	char text[64];
+	snprintf(text, sizeof text, "%.2f", d);
+	return put(buf, len, text);
+}
+
+EXPORT int AmFormatCurrency(double d, const char *currency, char *buf, int len)
+{
+	char text[128];
+	snprintf(text, sizeof text, "%.2f %s", d, currency ? currency : "");
+	return put(buf, len, text);
+}
+
+/* A format of n zeros pads the number to n digits. */
+EXPORT int AmFormatLong(int h, int n, const char *format, char *buf, int len)
+{
+	char text[64];
+	int width = 0;
+	for (; format && *format; format++)
+		width += *format == '0';
+	if (!cnx_db(h))
+		return put(buf, len, "");
+	snprintf(text, sizeof text, "%0*d", width, n);
+	return put(buf, len, text);
+}
+
+/* Letters and digits are kept; a word after a space or a sign starts with a capital. */
+EXPORT int AmGenSqlName(const char *text, char *buf, int len)
+{
+	char *out = malloc(strlen(text ? text : "") + 1), *o = out;
+	int upper = 0;
+	for (; text && *text; text++) {
+		if (isalnum((unsigned char)*text) || *text == '_') {
+			*o++ = upper ? (char)toupper((unsigned char)*text) : *text;
+			upper = 0;
+		} else {
+			upper = 1;
+		}
+	}
+	*o = 0;
+	put(buf, len, out);
+	free(out);
+	return 0;
+}
+
+EXPORT int AmListToString(const char *src, const char *colSep, const char *lineSep, const char *idSep, char *buf, int len)
+{
+	(void)colSep; (void)lineSep; (void)idSep;
+	return put(buf, len, src ? src : "");
+}
+
+/* "r,g,b" (or RGB(r,g,b)) as r + g*256 + b*65536. */
+EXPORT int AmRgbColor(const char *text)
+{
+	int c[3] = {0, 0, 0}, i = 0;
+	while (text && *text && i < 3) {
+		if (isdigit((unsigned char)*text)) {
+			c[i++] = (int)strtol(text, (char **)&text, 10);
+		} else {
+			text++;
+		}
+	}
+	return c[0] | c[1] << 8 | c[2] << 16;
+}
+
+/* Calendars, as if every calendar ran 24 hours a day. */
+EXPORT int AmWorkTimeSpanBetween(int h, const char *cal, int end, int start) { (void)cal; return cnx_db(h) ? end - start : 0; }
+EXPORT int AmDeadLine(int h, const char *cal, int start, int duration) { (void)cal; return cnx_db(h) ? start + duration : 0; }
+EXPORT int AmEndOfNthBusinessDay(int h, const char *cal, int start, int days) { (void)cal; return cnx_db(h) ? (start / 86400 + days) * 86400 + 86399 : 0; }
+EXPORT int AmBusinessSecondsInDay(int h, const char *cal, int date) { (void)cal; (void)date; return cnx_db(h) ? 86400 : 0; }
+EXPORT double AmConvertCurrency(int h, int date, const char *from, const char *to, double value) { (void)date; (void)from; (void)to; return cnx_db(h) ? value : 0; }
+EXPORT int AmCurrentLanguage(char *buf, int len) { return put(buf, len, "English"); }
+EXPORT int AmCurrentIsoLang(char *buf, int len) { return put(buf, len, "en"); }
+
+/* ------------------------------------------------------------------ events and session items, kept per connection */
+
+static Event *find_event(int h, const char *no, int output)
+{
+	Obj *c = need(h, H_CNX);
+	int i;
+	for (i = 0; c && i < c->nevents; i++)
+		if (c->events[i].output == output && strcmp(c->events[i].no, no ? no : "") == 0)
+			return &c->events[i];
+	if (c)
+		fail(AME_INVALID_PARAM, "Unknown event '%s'", no ? no : "");
+	return NULL;
+}
+
+static int create_event(int h, const char *category, const char *message, char *buf, int len, int output)
+{
+	Obj *c = need(h, H_CNX);
+	Event *e;
+	char no[32];
+	if (!c)
+		return put(buf, len, "");
+	c->events = realloc(c->events, (c->nevents + 1) * sizeof(Event));
+	e = &c->events[c->nevents++];
+	snprintf(no, sizeof no, "%s%d", output ? "OUT" : "IN", c->nevents);
+	e->no = dup(no);
+	e->category = dup(category);
+	e->message = dup(message);
+	e->rescode = dup("");
+	e->reason = dup("");
+	e->status = 0;
+	e->output = output;
+	return put(buf, len, no);
+}
+
+static int set_event(int h, const char *no, int status, const char *rescode, const char *reason, int output)
+{
+	Event *e = find_event(h, no, output);
+	if (!e)
+		return g_err;
+	e->status = status;
+	free(e->rescode); e->rescode = dup(rescode);
+	free(e->reason); e->reason = dup(reason);
+	return 0;
+}
+
+EXPORT int AmCreateInputEvent(int h, const char *cat, const char *msg, int remove, char *buf, int len) { (void)remove; return create_event(h, cat, msg, buf, len, 0); }
+EXPORT int AmCreateOutputEvent(int h, const char *cat, const char *msg, int remove, char *buf, int len) { (void)remove; return create_event(h, cat, msg, buf, len, 1); }
+EXPORT int AmSetInputEventStatus(int h, const char *no, int status, const char *code, const char *reason) { return set_event(h, no, status, code, reason, 0); }
+EXPORT int AmSetOutputEventStatus(int h, const char *no, int status, const char *code, const char *reason) { return set_event(h, no, status, code, reason, 1); }
+#define EVENT_GET(name, output) \
+	EXPORT int name##Status(int h, const char *no) { Event *e = find_event(h, no, output); return e ? e->status : 0; } \
+	EXPORT int name##ResultCode(int h, const char *no, char *buf, int len) { Event *e = find_event(h, no, output); return put(buf, len, e ? e->rescode : ""); } \
+	EXPORT int name##Message(int h, const char *no, char *buf, int len) { Event *e = find_event(h, no, output); return put(buf, len, e ? e->message : ""); } \
+	EXPORT int name##FailureReason(int h, const char *no, char *buf, int len) { Event *e = find_event(h, no, output); return put(buf, len, e ? e->reason : ""); }
+EVENT_GET(AmGetInputEvent, 0)
+EVENT_GET(AmGetOutputEvent, 1)
+
+EXPORT int AmGetUserEnvSessionItem(int h, const char *section, const char *entry, char *buf, int len)
+{
+	Obj *c = need(h, H_CNX);
+	int i;
+	for (i = 0; c && i < c->nitems; i++)
+		if (strcasecmp(c->items[i].section, section ? section : "") == 0 && strcasecmp(c->items[i].entry, entry ? entry : "") == 0)
+			return put(buf, len, c->items[i].value);
+	return put(buf, len, "");
+}
+
+EXPORT int AmSetUserEnvSessionItem(int h, const char *section, const char *entry, const char *value)
+{
+	Obj *c = need(h, H_CNX);
+	int i;
+	if (!c)
+		return AME_INVALID_HANDLE;
+	for (i = 0; i < c->nitems; i++)
+		if (strcasecmp(c->items[i].section, section ? section : "") == 0 && strcasecmp(c->items[i].entry, entry ? entry : "") == 0)
+			break;
+	if (i == c->nitems) {
+		c->items = realloc(c->items, (c->nitems + 1) * sizeof(Item));
+		c->items[i].section = dup(section);
+		c->items[i].entry = dup(entry);
+		c->items[i].value = NULL;
+		c->nitems++;
+	}
+	free(c->items[i].value);
+	c->items[i].value = dup(value);
+	return 0;
+}
+
+EXPORT int AmResetUserEnvSession(int h, const char *section)
+{
+	Obj *c = need(h, H_CNX);
+	int i, k = 0;
+	if (!c)
+		return AME_INVALID_HANDLE;
+	for (i = 0; i < c->nitems; i++) {
+		if (strcasecmp(c->items[i].section, section ? section : "") == 0) {
+			free(c->items[i].section); free(c->items[i].entry); free(c->items[i].value);
+		} else {
+			c->items[k++] = c->items[i];
+		}
+	}
+	c->nitems = k;
+	return 0;
+}
+
+/* ------------------------------------------------------------------ the server's engine, not rebuilt */
+
+/* Each checks its connection (an unknown one records AME_INVALID_HANDLE) and answers 0, or "" in its buffer. */
+#define ENGINE(name, ...) EXPORT int name(int h, ##__VA_ARGS__) { cnx_db(h); return 0; }
+#define ENGINE_D(name, ...) EXPORT double name(int h, ##__VA_ARGS__) { cnx_db(h); return 0; }
+#define ENGINE_S(name, ...) EXPORT int name(int h, ##__VA_ARGS__) { cnx_db(h); return put(buf, len, ""); }
+#define LOCAL(name, ...) EXPORT int name(__VA_ARGS__) { return 0; }
+#define LOCAL_S(name, ...) EXPORT int name(__VA_ARGS__) { return put(buf, len, ""); }
+
+ENGINE(AmActionDde, const char *strService, const char *strTopic, const char *strCommand, const char *strFileName, const char *strDirectory, const char *strParameters, const char *strTable, int lRecordId)
+ENGINE(AmActionExec, const char *strFileName, const char *strDirectory, const char *strParameters, const char *strTable, int lRecordId)
+ENGINE(AmActionMail, const char *strTo, const char *strCc, const char *strCcc, const char *strSubject, const char *strMessage, int iPriority, int bAcknowledge, const char *strRefObject, const char *strTable, int lRecordId)
+ENGINE(AmAddAllPOLinesToInv, int lPOrdId, int lInvId)
+ENGINE(AmAddCatRefAndCompositionToPOrder, int lPOrderId, int lCatRefId, double dCatRefQty, int lRequestId, double dUnitPrice, const char *strCur)
+ENGINE(AmAddCatRefToPOrder, int lRequestLineId, int lCatRefId, int lPOrderId, double dQty, int bCanMerge)
+ENGINE(AmAddEstimLineToPO, int lEstimLineId, int lPOrdId, int bMergeLines)
+ENGINE(AmAddEstimLinesToPO, int lEstimId, int lPOrdId, int bMergeLines)
+ENGINE(AmAddLicContentToRequest, int lRequestId, int lLicModelId, int lParent, int bExternalParent)
+ENGINE(AmAddPOLineToInv, int lPOrdLineId, int lInvId, double dQty)
+ENGINE(AmAddPOrderLineToReceipt, int lPOrderLineId, int lRecptId, double dQty, int bCanMerge)
+ENGINE(AmAddReceiptLineToInvoice, int lRecptLineId, int lInvoiceId, double dQty, int bCanMerge)
+ENGINE(AmAddReqLineToEstim, int lReqLineId, int lEstimId, int bMergeLines)
+ENGINE(AmAddReqLineToPO, int lReqLineId, int lPOrdId, int bMergeLines)
+ENGINE(AmAddReqLinesToEstim, int lReqId, int lEstimId, int bMergeLines)
+ENGINE(AmAddReqLinesToPO, int lReqId, int lPOrdId, int bMergeLines)
+ENGINE(AmAddRequestLineToPOrder, int lRequestLineId, int lPOrderId, double dQty, int bCanMerge)
+ENGINE(AmAddTemplateToPOrder, int lRequestId, int lPOrderId, int lTemplateId, int lQty, int bCanMerge)
+ENGINE(AmAddTemplateToRequest, int lReqId, int lTemplateId, int lQty, int bCanMerge)
+ENGINE_S(AmApiCryptPassword, const char *strLogin, const char *strPassword, char *buf, int len)
+ENGINE(AmApproveRequest, int lReqId, const char *pszComment, int bCheckCompo, int bCheckCost, double dMaxCost)
+ENGINE(AmAuthenticate, const char *strUser, const char *strPasswd)
+ENGINE(AmAuthenticateUser, const char *strUser, const char *strPasswd)
+ENGINE(AmCalcConsolidatedFeature, int lCalcFeatId, const char *strSQLTableName)
+ENGINE_D(AmCalcDepr, int iType, int lDuration, double dCoeff, double dPrice, int dtStart, int dtDate)
+ENGINE_D(AmCalculateCatRefQty, int lSetQty, int lUseUnitId, int lPurchUnitId, const char *strModelDesc, const char *strCatRefDesc, const char *strPurchUnit, const char *strUseUnit, double dPkgQty, double dUnitConv, double dReqLineQty)
+ENGINE_D(AmCalculateReqLineQty, int lSetQty, int lUseUnitId, int lPurchUnitId, const char *strModelDesc, const char *strCatRefDesc, const char *strPurchUnit, const char *strUseUnit, double dPkgQty, double dUnitConv, double dCatRefQty)
+ENGINE(AmCheckTraceDone, int lPortId, int lBundleId, int iTraceDir)
+ENGINE(AmComputeAllLicAndInstallCounts)
+ENGINE(AmComputeLicAndInstallCounts, int lSLCountId)
+ENGINE(AmConnectTrace, int iSrcLinkType, int lSrcPortBunId, int lSrcLabelRuleId, int iDestLinkType, int lDestPortBunId, int lDestLabelRuleId, int iTraceDir, int lDutyId, const char *strComment, int lCabTraceOutId)
+ENGINE(AmCreateAssetPort, int lAssetId, int lCabCnxTypeId, int lDutyId, int iPinCount, int bPinPortDir, int iConnStatus, int bConsecutivePins, int iPrevPinSeq, int bLogError)
+ENGINE(AmCreateAssetsAwaitingDelivery, int lPOrdId)
+ENGINE(AmCreateCable, int lModelId, int lUserId, int lHostId, const char *strCableRole, int lProjectId, int lWorkOrderId, const char *strComment, int lLabelRuleId, const char *strLabel)
+ENGINE(AmCreateCableBundle, int lCableId, int lPairTypeId, int lDutyId, int iPairCount, int iStartPairSeq, int bLogError)
+ENGINE(AmCreateCableLink, int lCableId, int lDutyId, int lBundleId, int lPrevLinkId, int iTraceDir, int lLabelRuleId)
+ENGINE(AmCreateDelivFromPO, int lPOrdId)
+ENGINE(AmCreateDevice, int lModelId, int lLocationId, int lProjectId, int lWorkOrderId, int lLabelRuleId, const char *strComment)
+ENGINE(AmCreateDeviceLink, int lAssetId, int lPortId, int lPrevLinkId, int iTraceDir, int lLabelRuleId)
+ENGINE(AmCreateEstimFromReq, int lReqId, int lSuppId)
+ENGINE(AmCreateEstimsFromAllReqLines, int lReqId, int bMergeLines, int lDefSuppId)
+ENGINE(AmCreateInvFromPO, int lPOrdId)
+ENGINE(AmCreateOrUpdateInvoiceFromReceipt, int lRecptId)
+ENGINE(AmCreatePOFromEstim, int lEstimId)
+ENGINE(AmCreatePOFromReq, int lReqId, int lSuppId)
+ENGINE(AmCreatePOrderFromRequest, int lRequestId, int lSupplierId)
+ENGINE(AmCreatePOrdersFromRequest, int lRequestId)
+ENGINE(AmCreatePOsFromAllReqLines, int lReqId, int bMergeLines, int lDefSuppId)
+ENGINE(AmCreateProjectCable, int lProjectId, int lWorkOrderId, int lCableId, const char *strComment)
+ENGINE(AmCreateProjectDevice, int lProjectId, int lWorkOrderId, int lAssetId, const char *strComment)
+ENGINE(AmCreateProjectTrace, int lProjectId, int lWorkOrderId, int iTraceType, int lDutyId, const char *strModLinkLabel, const char *strTrace, const char *strComment)
+ENGINE(AmCreateReceiptFromPOrder, int lPOrderId)
+ENGINE(AmCreateRequestToInvoice, double dQty, int lCatRefId, double dUnitPrice, const char *strCur, int lRequesterId, int lCostId, int lUserId, int lStockId)
+ENGINE(AmCreateRequestToReceipt, double dQty, int lCatRefId, double dUnitPrice, const char *strCur, int lRequesterId, int lCostId, int lUserId, int lStockId)
+ENGINE(AmCreateReturnFromReceipt, int lRecptId)
+ENGINE(AmCreateTraceHist, int lSrcLinkId, int lDestLinkId, int iTraceDir, int lCabTraceOutId, const char *strComment)
+ENGINE(AmCreateTraceLink, int iLinkType, int lAstCabId, int lPrtBunId, int lPrevLinkId, int iTraceDir, int lDutyId, int lLabelRuleId)
+ENGINE_S(AmCryptPassword, const char *strUser, const char *strPasswd, char *buf, int len)
+ENGINE(AmDefAssignee, int lGroupId)
+ENGINE(AmDefEscalationScheme, const char *strLocFullName, int lSeverityLvl)
+ENGINE(AmDefGroup, int lProblemClassId, const char *strLocFullName, int lAssetMainCntId)
+ENGINE_S(AmDefaultCurrency, char *buf, int len)
+ENGINE(AmDisconnectTrace, int lStartId, int lEndId, const char *strComment, int lCabTraceOutId)
+ENGINE_S(AmEnumValList, const char *strEnumName, char *buf, int len, int bNoCase, const char *strLineSep)
+ENGINE(AmExecuteActionById, int lActionId, const char *strTableName, int lRecordId)
+ENGINE(AmExecuteActionByName, const char *strSqlName, const char *strTableName, int lRecordId)
+ENGINE(AmExportDocument, int lDocId, const char *strFileName)
+ENGINE(AmFindCable, int lPrevCableId, const char *strCabType, int lUserId, int lHostId, const char *strCableRole)
+ENGINE(AmFindDevice, int lPrevDeviceId, const char *strDeviceType, int lLocationId)
+ENGINE(AmFindRootLink, int lLinkId)
+ENGINE(AmFindTermDevice, int iPrevTermSeq, int lTermFieldId, const char *strCableRole, int bPinBased, int iPinPortCount, int bCheckAvail)
+ENGINE(AmFindTermField, int lDutyId, int lLocationId, int lPrevTermFieldId)
+ENGINE_S(AmGetComputeString, const char *strTableName, int lRecordId, const char *strTemplate, char *buf, int len)
+ENGINE(AmGetNextAssetPin, int lAssetId, int bPinPortDir, int iPrevPinSeq)
+ENGINE(AmGetNextAssetPort, int lAssetId, int lCabCnxTypeId, int lDutyId, int bCheckUser, int bCheckHost, int bUserAvail, int bHostAvail, int bPinPortDir, int iPrevPortSeq)
+ENGINE(AmGetNextCableBundle, int lCableId, int lDutyId, int bCheckUser, int bCheckHost, int bUserAvail, int bHostAvail)
+ENGINE(AmGetNextCablePair, int lCableId, int lPairTypeId, int iStartPairSeq)
+ENGINE_D(AmGetPOLinePrice, int lPOrdLineId)
+ENGINE_S(AmGetPOLinePriceCur, int lPOrdLineId, char *buf, int len)
+ENGINE_S(AmGetPOLineReference, int lPOrdLineId, char *buf, int len)
+ENGINE_S(AmGetTrace, int lUserId, int lHostId, int iTraceDir, int iTraceType, int bFullTrace, char *buf, int len)
+ENGINE_S(AmGetTraceFromHist, int lProjTraceOutId, int iTraceDir, const char *strDelimiter, char *buf, int len, int bUpdateFlag)
+ENGINE(AmHasAdminPrivilege)
+ENGINE(AmImpersonate, const char *strUser, const char *strPasswd)
+ENGINE(AmImportDocument, int lDocObjId, const char *strTableName, const char *strFileName, const char *strCategory, const char *strDesignation)
+ENGINE(AmInstantiateReqLine, int lRequestLineId, int bFinal, int lPOrderLineId, double dQty)
+ENGINE(AmInstantiateRequest, int lRequestId, int lMulFactor)
+ENGINE(AmIsModuleActive, const char *strModuleName)
+ENGINE(AmMapSubReqLineAgent, int lRequestLineId, int lPorderLineId)
+ENGINE(AmMoveCable, int lCableId, int lToLocId, int lProjectId, int lWorkOrderId, const char *strComment)
+ENGINE(AmMoveDevice, int lDeviceId, int lToLocationId, int lProjectId, int lWorkOrderId, const char *strComment)
+ENGINE_S(AmOverflowTables, const char *strBasisTable, char *buf, int len)
+ENGINE(AmReceiveAllPOLines, int lPOrdId, int lDelivId)
+ENGINE(AmReceivePOLine, int lPOrdLineId, int lDelivId, double dQty)
+ENGINE(AmRefreshAllCaches)
+ENGINE_S(AmRefreshLabel, int lMainId, const char *strTableName, char *buf, int len)
+ENGINE(AmRefreshTraceHist, int lCabTraceOutId, int lTraceHistId)
+ENGINE(AmRefuseRequest, int lReqId, const char *pszComment)
+ENGINE(AmRemoveCable, int lCableId, int lProjectId, int lWorkOrderId, const char *strComment)
+ENGINE(AmRemoveDevice, int lDeviceId, int lProjectId, int lWorkOrderId, const char *strComment)
+ENGINE(AmResetPassword, const char *strOldPassword, const char *strNewPassword)
+ENGINE(AmResetUserPassword, const char *strUser, const char *strPasswd, const char *strNewPasswd)
+ENGINE(AmReturnAsset, int lAstId, int lReturnId, int bCanMerge)
+ENGINE(AmReturnContract, int lCntrId, int lReturnId, int bCanMerge)
+ENGINE(AmReturnPortfolioItem, int lPfId, double dQty, int lFromRecptLineId, int lReturnId, int bCanMerge)
+ENGINE(AmReturnTraining, int lTrainingId, int lReturnId, int bCanMerge)
+ENGINE(AmReturnWorkOrder, int lWOId, int lReturnId, int bCanMerge)
+ENGINE_S(AmRevCryptPassword, const char *strPassword, char *buf, int len)
+ENGINE(AmSUImpersonate, const char *strAdminLogin, const char *strAdminPassword, const char *strLoginToImpersonate)
+ENGINE(AmSeCreateDefVal, int iProductTypeNature)
+ENGINE(AmSetUseUserName, int bUseUserName)
+ENGINE(AmStandIn, int lEmployeeId, int dtDate)
+ENGINE(AmStandInGroup, int lEmployeeId, int dtDate)
+ENGINE_D(AmTaxRate, const char *strTaxRateName, int lTaxLocId, int dtDate, double dValue)
+ENGINE(AmUpdateLoginSlot)
+ENGINE(AmUpdateUser, int lId, const char *strNTUserName, const char *strNTDomain, const char *strNTUserDesc)
+
+ENGINE_S(AmGetSelfFromMainId, const char *strTableName, int Id, char *buf, int len)
+LOCAL(AmSetDbOption, const char *strOptionName, const char *strValue)
+LOCAL(AmStartAdbLog, int lLogMask)
+LOCAL(AmStopAdbLog, void)
+LOCAL(AmClearAdbLog, void)
+LOCAL(AmLogDebug, const char *strMessage)
+LOCAL_S(AmGetCurrentNTDomain, char *buf, int len)
+LOCAL_S(AmGetCurrentNTUser, char *buf, int len)
+LOCAL_S(AmGetNTDomains, char *buf, int len)
+LOCAL_S(AmGetNTUsersInDomain, const char *strDomain, char *buf, int len)
+LOCAL_S(AmGetNTMachinesInDomain, const char *strDomain, char *buf, int len, int bUseDC)
