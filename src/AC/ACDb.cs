@@ -791,9 +791,10 @@ namespace ITAM.AC
 			// digits.
 			startDateString = "#" + startDate.Year + "-" +( startDate.Month < 10 ? "0" + startDate.Month : startDate.Month.ToString()) + "-" + (startDate.Day < 10 ? "0" + startDate.Day : startDate.Day.ToString())+" 00:00:00#";
 			endDateString = "#" + startDate.Year + "-" +( startDate.Month < 10 ? "0" + startDate.Month : startDate.Month.ToString()) + "-" + (startDate.Day < 10 ? "0" + startDate.Day : startDate.Day.ToString())+" 23:59:59#";
-			// Single quotes are doubled so a name containing ' stays inside the string literal.
-			// Null name or group becomes an empty string here only.
-			filterString = "Name='" + (scriptName ?? "").Replace("'", "''") + "' AND GroupText='" + (strGroup ?? "").Replace("'", "''") + "' AND dtStart > " + startDateString + " AND dtStart < " + endDateString;
+			// Name and group are looked up lower-cased, as they are stored. Single quotes are doubled
+			// so a name containing ' stays inside the string literal. Null name or group becomes an
+			// empty string here only.
+			filterString = "Name='" + (scriptName ?? "").ToLower().Replace("'", "''") + "' AND GroupText='" + (strGroup ?? "").ToLower().Replace("'", "''") + "' AND dtStart > " + startDateString + " AND dtStart < " + endDateString;
 
 			lStatus = (Int32) AMPROCESS_STATUS_RUNNING;
 			ErrMessage = "";

@@ -140,7 +140,7 @@ namespace ITAM.Tests
                 .Where(e => e != null)
                 .ToArray();
             Assert.Equal(305, imported.Length);
-            Assert.Empty(imported.Where(e => !uncalled.Contains(e) && !NativeLibrary.TryGetExport(handle, e, out _)));
+            Assert.DoesNotContain(imported, e => !uncalled.Contains(e) && !NativeLibrary.TryGetExport(handle, e, out _));
         }
 
         [Fact]
