@@ -14,7 +14,7 @@ namespace ITAM.Tests
         [Fact]
         public void GetArrayReadsFromTheStartCellToTheLastUsedOne()
         {
-            object[,] cells = ExcelReader.GetArray(Workbook, 2, 2);
+            object[,] cells = ExcelReader.GetArray(Workbook, 2, 2, "Assets");
 
             Assert.Equal(1, cells.GetLowerBound(0));
             Assert.Equal(3, cells.GetLength(0));
@@ -30,15 +30,17 @@ namespace ITAM.Tests
         public void GetArrayTakesTheSheetByPositionOrName()
         {
             object[,] byPosition = ExcelReader.GetArray(Workbook, 1, 1, 2);
-            object[,] byName = ExcelReader.GetArray(Workbook, 1, 1, "Users");
+            object[,] byName = ExcelReader.GetArray(Workbook, 1, 1, "Assets");
 
-            Assert.Equal("Login", byPosition[1, 1]);
-            Assert.Equal(true, byPosition[2, 2]);
+            // Column A and row 1 of the second sheet are empty: cells keep the sheet's own numbers.
+            Assert.Null(byPosition[1, 1]);
+            Assert.Equal("Name", byPosition[2, 2]);
             Assert.Equal(byPosition, byName);
-            // Position 0 is the active sheet, the first here; column A and row 1 are empty there.
+            // Position 0 is the active sheet, the first here.
             object[,] active = ExcelReader.GetArray(Workbook, 1, 1, 0);
-            Assert.Null(active[1, 1]);
-            Assert.Equal("Name", active[2, 2]);
+            Assert.Equal("Login", active[1, 1]);
+            Assert.Equal(true, active[2, 2]);
+            Assert.Equal(active, ExcelReader.GetArray(Workbook, 1, 1));
         }
 
         [Fact]
@@ -51,7 +53,7 @@ namespace ITAM.Tests
         [Fact]
         public void GetDataTableNamesColumnsFromTheFirstRow()
         {
-            DataTable table = ExcelReader.GetDataTable(Workbook, 2, 2);
+            DataTable table = ExcelReader.GetDataTable(Workbook, 2, 2, 2);
 
             Assert.Equal(new[] { "Name", "Count", "Bought", "Note" }, new[] { table.Columns[0].ColumnName, table.Columns[1].ColumnName, table.Columns[2].ColumnName, table.Columns[3].ColumnName });
             Assert.Equal(2, table.Rows.Count);
