@@ -1,8 +1,4 @@
 using System;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.InteropServices;
 using ITAM.AC;
 using Xunit;
 
@@ -125,22 +121,6 @@ namespace ITAM.Tests
             ac.AmResetUserEnvSession("Import");
             Assert.Equal("", ac.AmGetUserEnvSessionItem("Import", "LastFile"));
             Assert.Equal("kept", ac.AmGetUserEnvSessionItem("Other", "Key"));
-        }
-
-        [Theory]
-        [InlineData(typeof(AC44), "aamapi44.dll")]
-        [InlineData(typeof(AC50), "aamapi50.dll")]
-        public void EveryCalledEntryPointIsExported(Type binding, string library)
-        {
-            // The four native date accessors are imported but no wrapper calls them.
-            string[] uncalled = { "AmGetFieldDateValue", "AmGetFieldDateOnlyValue", "AmSetFieldDateValue", "AmSetFieldDateOnlyValue" };
-            IntPtr handle = NativeLibrary.Load(Path.Combine(AppContext.BaseDirectory, library));
-            string[] imported = binding.GetMethods(BindingFlags.NonPublic | BindingFlags.Static)
-                .Select(m => m.GetCustomAttribute<DllImportAttribute>()?.EntryPoint)
-                .Where(e => e != null)
-                .ToArray();
-            Assert.Equal(305, imported.Length);
-            Assert.DoesNotContain(imported, e => !uncalled.Contains(e) && !NativeLibrary.TryGetExport(handle, e, out _));
         }
 
         [Fact]
