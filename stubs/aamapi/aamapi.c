@@ -1569,6 +1569,7 @@ static int column_field(int cnx, const char *table, const char *col)
 	return h;
 }
 
+/* The count that sql answers with its one or two text parameters (an unused b binds nothing). */
 static int count_rows(sqlite3 *db, const char *sql, const char *a, const char *b)
 {
 	sqlite3_stmt *st = prepare(db, sql, 2, a, b);
@@ -1683,7 +1684,7 @@ static int link_handle(int h, int pos, const char *name)
 EXPORT int AmGetLinkCount(int h)
 {
 	Obj *t = need(h, H_TABLE);
-	return t ? count_rows(objs[t->cnx].db, "SELECT count(*) FROM pragma_foreign_key_list(?) WHERE ?2 IS NULL", t->table, NULL) : 0;
+	return t ? count_rows(objs[t->cnx].db, "SELECT count(*) FROM pragma_foreign_key_list(?)", t->table, NULL) : 0;
 }
 
 EXPORT int AmGetLink(int h, int pos) { return link_handle(h, pos, NULL); }
@@ -1692,7 +1693,7 @@ EXPORT int AmGetLinkFromName(int h, const char *name) { return link_handle(h, 0,
 EXPORT int AmGetIndexCount(int h)
 {
 	Obj *t = need(h, H_TABLE);
-	return t ? count_rows(objs[t->cnx].db, "SELECT count(*) FROM pragma_index_list(?) WHERE ?2 IS NULL", t->table, NULL) : 0;
+	return t ? count_rows(objs[t->cnx].db, "SELECT count(*) FROM pragma_index_list(?)", t->table, NULL) : 0;
 }
 
 EXPORT int AmGetIndex(int h, int pos)
@@ -1734,7 +1735,7 @@ EXPORT int AmGetIndexFlags(int h)
 EXPORT int AmGetIndexFieldCount(int h)
 {
 	Obj *x = need(h, H_INDEX);
-	return x ? count_rows(objs[x->cnx].db, "SELECT count(*) FROM pragma_index_info(?) WHERE ?2 IS NULL", x->col, NULL) : 0;
+	return x ? count_rows(objs[x->cnx].db, "SELECT count(*) FROM pragma_index_info(?)", x->col, NULL) : 0;
 }
 
 EXPORT int AmGetIndexField(int h, int pos)
