@@ -1578,6 +1578,18 @@ static int count_rows(sqlite3 *db, const char *sql, const char *a, const char *b
 	return n;
 }
 
+/* The first column of the row at offset ?2 that sql answers, with text ?1 where it has one; NULL when none. */
+static char *nth_text(sqlite3 *db, const char *sql, const char *arg, int pos)
+{
+	sqlite3_stmt *st = prepare(db, sql, 1, arg);
+	char *text = NULL;
+	sqlite3_bind_int(st, 2, pos);
+	if (st && sqlite3_step(st) == SQLITE_ROW)
+		text = dup((const char *)sqlite3_column_text(st, 0));
+	sqlite3_finalize(st);
+	return text;
+}
+
 /* ------------------------------------------------------------------ database description */
 
 EXPORT int AmGetTableCount(int h)
@@ -1589,17 +1601,11 @@ EXPORT int AmGetTableCount(int h)
 EXPORT int AmGetTable(int h, int pos)
 {
 	sqlite3 *db = cnx_db(h);
-	sqlite3_stmt *st;
-	char *name = NULL;
+	char *name;
 	int t;
 	if (!db)
 		return 0;
-	st = prepare(db, "SELECT name FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite!_%' ESCAPE '!' ORDER BY name LIMIT 1 OFFSET ?", 0);
-	sqlite3_bind_int(st, 1, pos);
-	if (st && sqlite3_step(st) == SQLITE_ROW)
-		name = dup((const char *)sqlite3_column_text(st, 0));
-	sqlite3_finalize(st);
-	if (!name) {
+	if (!(name = nth_text(db, "SELECT name FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite!_%' ESCAPE '!' ORDER BY name LIMIT 1 OFFSET ?2", NULL, pos))) {
 		fail(AME_INVALID_PARAM, "Invalid table position %d", pos);
 		return 0;
 	}
@@ -1741,17 +1747,11 @@ EXPORT int AmGetIndexFieldCount(int h)
 EXPORT int AmGetIndexField(int h, int pos)
 {
 	Obj *x = need(h, H_INDEX);
-	sqlite3_stmt *st;
-	char *col = NULL;
+	char *col;
 	int f;
 	if (!x)
 		return 0;
-	st = prepare(objs[x->cnx].db, "SELECT name FROM pragma_index_info(?) ORDER BY seqno LIMIT 1 OFFSET ?", 0);
-	sqlite3_bind_text(st, 1, x->col, -1, SQLITE_TRANSIENT);
-	sqlite3_bind_int(st, 2, pos);
-	if (st && sqlite3_step(st) == SQLITE_ROW)
-		col = dup((const char *)sqlite3_column_text(st, 0));
-	sqlite3_finalize(st);
+	col = nth_text(objs[x->cnx].db, "SELECT name FROM pragma_index_info(?1) ORDER BY seqno LIMIT 1 OFFSET ?2", x->col, pos);
 	f = col ? column_field(objs[h].cnx, objs[h].table, col) : 0;
 	if (!f)
 		fail(AME_INVALID_PARAM, "Invalid index field position %d", pos);
