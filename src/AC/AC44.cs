@@ -1672,10 +1672,16 @@ namespace ITAM.AC
                         // The UI culture is aligned with CurrentCulture for the duration of the
                         // write, so both sides see the same culture.
                         System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CurrentCulture;
-                        iReturn = AmSetFieldStrValue(hApiRecord, strFieldName, ptmValue.Value.ToShortDateString());
-                        // The restore sits after the write but not in a finally block. If
-                        // AmSetFieldStrValue throws, the thread keeps the changed UI culture.
-                        System.Threading.Thread.CurrentThread.CurrentUICulture = oldCulture;
+                        // The restore sits in a finally block, so the thread gets its UI culture
+                        // back even when AmSetFieldStrValue throws.
+                        try
+                        {
+                            iReturn = AmSetFieldStrValue(hApiRecord, strFieldName, ptmValue.Value.ToShortDateString());
+                        }
+                        finally
+                        {
+                            System.Threading.Thread.CurrentThread.CurrentUICulture = oldCulture;
+                        }
                     }
                     else { iReturn = AmSetFieldStrValue(hApiRecord, strFieldName, ptmValue.Value.ToShortDateString()); }
                 }
@@ -2205,15 +2211,15 @@ namespace ITAM.AC
         }
 
         /// <summary>
-        /// The returned handle becomes the current connection even when it is zero. Unlike
-        /// AmOpenConnection, no exception is raised on failure.
+        /// A non-zero handle becomes the current connection; a zero one leaves the current
+        /// connection as it is. Unlike AmOpenConnection, no exception is raised on failure.
         /// </summary>
         public override int AmGetConnection(String strDataSource, String strSudoerUser, String strSudoerPwd, String strUser)
         {
             int iReturn = 0;
 
             iReturn = AC44.Am_GetConnection(strDataSource, strSudoerUser, strSudoerPwd, strUser);
-            hAmCurrentCnx = iReturn;
+            if (iReturn != 0) hAmCurrentCnx = iReturn;
             return iReturn;
         }
 

@@ -2381,13 +2381,13 @@ namespace ITAM.AC
     {
         int res = 0;
 
-        // Unlike AmOpenConnection, a zero result is not checked here. It is stored as the current
-        // handle as it is.
+        // Unlike AmOpenConnection, a zero result raises no exception. It leaves the current handle
+        // as it is.
         res = Am_GetConnection(strDataSource, strSudoerUser, strSudoerPwd, strUser);
 
-        // The returned handle replaces hAmCurrentCnx, so later connection-level calls go to this
+        // A non-zero handle replaces hAmCurrentCnx, so later connection-level calls go to this
         // connection.
-        hAmCurrentCnx = res;
+        if (res != 0) hAmCurrentCnx = res;
 
         return res;
     }

@@ -869,7 +869,9 @@ namespace ITAM.AC
 				cntError = AmGetFieldLongValue(recordHandle, 11);
 				cntFatalError = AmGetFieldLongValue(recordHandle, 12);
 
-				this.AmSetFieldLongValue(recordHandle, "ilStatus", lStatus);
+				// A refused start leaves the status of the row as it is, so a running process can
+				// still update and end it.
+				if (!isRunning) this.AmSetFieldLongValue(recordHandle, "ilStatus", lStatus);
 
 				// In continuation, empty file arguments keep the stored values instead of clearing
 				// them. Description is overwritten only when there is a blocking message.

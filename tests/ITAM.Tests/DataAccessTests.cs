@@ -150,6 +150,9 @@ namespace ITAM.Tests
                 Assert.Equal(new DateTime(2025, 1, 31, 15, 4, 5), ac.AmGetFieldDateValue(record, 6));
                 Assert.Equal(new DateTime(2025, 2, 1), ac.AmGetFieldDateOnlyValue(record, 7));
                 Assert.Equal(new byte[] { 9, 8, 7 }, ac.AmGetFieldBlobValue(record).Take(3));
+                AC44 ac44 = new AC44(db.Path, "Admin", "");
+                Assert.Equal(new byte[] { 9, 8, 7 }, ac44.AmGetFieldBlobValue(ac44.AmGetRecordFromMainId("amAsset", id)).Take(3));
+                ac44.AmCloseConnection();
                 Assert.Equal(7, ac.AmGetFieldLongValue(record, 9));
 
                 ac.AmSetFieldStrValue(record, "Name", "PC-3b");

@@ -120,6 +120,11 @@ namespace ITAM.Tests
             Assert.Equal(new[] { 10, 1, 2, 3, 4, 5, 150 }, new[] { current, ignored, updated, inserted, error, fatal, newMax });
             Assert.Equal("in.csv|out2.csv|150|1", Row(id, "InputFile, OutputFile, cntMax, ilStatus"));
             Assert.Equal(1, ac.AmDbGetLong("SELECT count(*) FROM amProcess"));
+
+            // A continued start refused by the running row leaves that row running.
+            Assert.Equal(0, ac.prc_StartContinous("Nightly", "Batch", "", "", "", ACDb.AMPROCESS_CHECK_NAME, 0,
+                out current, out ignored, out updated, out inserted, out error, out fatal, out newMax));
+            Assert.Equal(0, ac.prc_End(id, "", "", ""));
         }
 
         [Fact]
