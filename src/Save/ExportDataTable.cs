@@ -234,7 +234,7 @@ namespace ITAM.Save
                     s = t.ColumnName;
                     // Header names are always strings, so with quote_string on (the default) every
                     // header is quoted even when its data column is not.
-                    if (cfg.quote_string || cfg.quote_always || s.Contains(cfg.quote))
+                    if (cfg.quote_string || cfg.quote_always || s.Contains(cfg.quote) || s.Contains(cfg.delimiter) || s.Contains('\n') || s.Contains('\r'))
                     {
                         sb_data.Append(cfg.quote);
                         sb_data.Append(s.Replace(cfg.quote, escQuote));
@@ -311,9 +311,10 @@ namespace ITAM.Save
                         }
 
                         // A value is quoted when quote_always is set, when it is a string column
-                        // and quote_string is set, or when its text contains the quote. Non-string
-                        // values are left bare unless one of these holds.
-                        if (cfg.quote_always || ((cfg.quote_string && IsString) || tmpVal.Contains(cfg.quote)))
+                        // and quote_string is set, or when its text contains the quote, the
+                        // delimiter or a line break. Non-string values are left bare unless one of
+                        // these holds.
+                        if (cfg.quote_always || ((cfg.quote_string && IsString) || tmpVal.Contains(cfg.quote) || tmpVal.Contains(cfg.delimiter) || tmpVal.Contains('\n') || tmpVal.Contains('\r')))
                         {
                             sb_data.Append(cfg.quote); sb_data.Append(tmpVal.Replace(cfg.quote, escQuote)); sb_data.Append(cfg.quote);
                         }

@@ -55,6 +55,14 @@ namespace ITAM.Tests
             Assert.Equal("Name,Count,Bought" + Environment.NewLine + "PC \"one\",3,2024-03-05" + Environment.NewLine + "PC-2,," + Environment.NewLine,
                 File.ReadAllText(file, Encoding.UTF8));
 
+            // A value holding the delimiter or a line break is quoted, even with quote_string off.
+            DataTable notes = new DataTable();
+            notes.Columns.Add("Note", typeof(string));
+            notes.Rows.Add("a,b");
+            notes.Rows.Add("c\nd");
+            ExportDataTable.Export(notes, file, cfg);
+            Assert.Equal("Note" + Environment.NewLine + "'a,b'" + Environment.NewLine + "'c\nd'" + Environment.NewLine, File.ReadAllText(file, Encoding.UTF8));
+
             DataTable quoted = new DataTable();
             quoted.Columns.Add("It's", typeof(int));
             quoted.Rows.Add(1);
