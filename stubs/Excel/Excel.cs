@@ -209,11 +209,16 @@ namespace Microsoft.Office.Interop.Excel
             return new Range(sheet, row, column, row, column);
         }
 
-        /// <summary>The range's values as a 1-based object[rows, columns]; empty cells are null.</summary>
+        /// <summary>
+        /// The range's values as a 1-based object[rows, columns]; empty cells are null. A range of
+        /// one cell gives its value alone, as Excel does.
+        /// </summary>
         public object Value2
         {
             get
             {
+                if (firstRow == lastRow && firstColumn == lastColumn)
+                    return sheet.GetCell(firstRow, firstColumn);
                 object[,] values = (object[,])Array.CreateInstance(typeof(object),
                     new int[] { lastRow - firstRow + 1, lastColumn - firstColumn + 1 }, new int[] { 1, 1 });
                 for (int r = firstRow; r <= lastRow; r++)

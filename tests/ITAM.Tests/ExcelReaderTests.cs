@@ -60,6 +60,10 @@ namespace ITAM.Tests
             Assert.Equal("PC-2", table.Rows[1]["Name"]);
             Assert.Equal(7.5, table.Rows[1]["Count"]);
             Assert.Equal(DBNull.Value, table.Rows[1]["Note"]);
+
+            // An empty header cell gives a column with a default name.
+            table = ExcelReader.GetDataTable(Workbook, 1, 2, 2);
+            Assert.Equal(new[] { "Column1", "Name" }, new[] { table.Columns[0].ColumnName, table.Columns[1].ColumnName });
         }
 
         [Fact]

@@ -188,16 +188,16 @@ namespace ITAM.Load.Excel
                 excel_app.FeatureInstall = Microsoft.Office.Core.MsoFeatureInstall.msoFeatureInstallNone;
 
                 // The second argument (false) leaves external links un-updated; the third (false)
-                // does not open the file read-only.
+                // does not open the file read-only; the eighth is the file's origin.
                 excel_wb = excel_app.Workbooks.Open(
                             WorkbookPath,
                             false,
                             false,
-                            Excel.XlPlatform.xlWindows,
+                            Type.Missing,
                             "",
                             Type.Missing,
                             Type.Missing,
-                            Type.Missing,
+                            Excel.XlPlatform.xlWindows,
                             Type.Missing,
                             Type.Missing,
                             Type.Missing,
@@ -240,10 +240,16 @@ namespace ITAM.Load.Excel
             public Object[,] GetData(int startCol, int startRow)
             {
                 // Cells takes the row first, then the column, both 1-based; the range runs from
-                // the start cell to the sheet's last used cell.
-                return (Object[,])excel_ws.Range[
+                // the start cell to the sheet's last used cell. A range of one cell gives its value
+                // alone, which is put in a 1-based array of one cell.
+                Object value = excel_ws.Range[
                                 excel_ws.Cells[startRow, startCol],
                                 excel_ws.Cells.SpecialCells(Excel.XlCellType.xlCellTypeLastCell, Type.Missing)].Value2;
+                if (value is Object[,])
+                    return (Object[,])value;
+                Object[,] cell = (Object[,])Array.CreateInstance(typeof(Object), new int[] { 1, 1 }, new int[] { 1, 1 });
+                cell[1, 1] = value;
+                return cell;
 
             }
 
@@ -262,7 +268,9 @@ namespace ITAM.Load.Excel
                 {
                     DataColumn dColumn = new DataColumn();
 
-                    dColumn.ColumnName = arData[lastRow, i].ToString();
+                    // An empty header cell gives an empty name, which the table replaces with a
+                    // default one (Column1, ...).
+                    dColumn.ColumnName = Convert.ToString(arData[lastRow, i]);
                     dColumn.DataType = typeof(Object);
 
                     dtRange.Columns.Add(dColumn);
