@@ -858,7 +858,7 @@ namespace ITAM.AC
             // The buffer must be sized before the call, because the native side writes at most the
             // length passed alongside it.
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetFieldName(hApiObject, lFieldPos, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetFieldName(hApiObject, lFieldPos, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             strReturn = strAmBuf.ToString();
             return strReturn;
         }
@@ -867,7 +867,7 @@ namespace ITAM.AC
         {
             string strReturn;
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetFieldRights(hApiObject, lFieldPos, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetFieldRights(hApiObject, lFieldPos, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             strReturn = strAmBuf.ToString();
             return strReturn;
         }
@@ -1024,21 +1024,21 @@ namespace ITAM.AC
         public override string AmGetFieldLabelFromName(string strTableName, string strFieldName)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetFieldLabelFromName(hAmCurrentCnx, strTableName, strFieldName, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetFieldLabelFromName(hAmCurrentCnx, strTableName, strFieldName, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
         public override string AmGetFieldFormatFromName(string strTableName, string strFieldName)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetFieldFormatFromName(hAmCurrentCnx, strTableName, strFieldName, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetFieldFormatFromName(hAmCurrentCnx, strTableName, strFieldName, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
         public override string AmGetSelfFromMainId(string strTableName, int Id)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetSelfFromMainId(hAmCurrentCnx, strTableName, Id, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetSelfFromMainId(hAmCurrentCnx, strTableName, Id, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -1093,7 +1093,7 @@ namespace ITAM.AC
         public override string AmLastErrorMsg()
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_LastErrorMsg(hAmCurrentCnx, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_LastErrorMsg(hAmCurrentCnx, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -1147,21 +1147,21 @@ namespace ITAM.AC
         public override String AmConnectionName()
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_ConnectionName(hAmCurrentCnx, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_ConnectionName(hAmCurrentCnx, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
         public override String AmGetTableName(int hApiTable)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetTableName(hApiTable, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetTableName(hApiTable, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
         public override String AmGetTableRights(int hApiTable)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetTableRights(hApiTable, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetTableRights(hApiTable, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -1182,21 +1182,21 @@ namespace ITAM.AC
         public override String AmGetTableLabel(int hApiTable)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetTableLabel(hApiTable, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetTableLabel(hApiTable, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
         public override String AmGetTableDescription(int hApiTable)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetTableDescription(hApiTable, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetTableDescription(hApiTable, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
         public override String AmGetTableSqlName(int hApiTable)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetTableSqlName(hApiTable, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetTableSqlName(hApiTable, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -1308,7 +1308,7 @@ namespace ITAM.AC
         public override String AmGetHierarchyLastCs(int hApiTable)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetHierarchyLastCs(hApiTable, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetHierarchyLastCs(hApiTable, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -1427,21 +1427,21 @@ namespace ITAM.AC
         public override String AmGetFieldSqlName(int hApiField)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetFieldSqlName(hApiField, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetFieldSqlName(hApiField, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
         public override String AmGetFieldLabel(int hApiField)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetFieldLabel(hApiField, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetFieldLabel(hApiField, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
         public override String AmGetFieldDescription(int hApiField)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetFieldDescription(hApiField, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetFieldDescription(hApiField, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -1455,7 +1455,7 @@ namespace ITAM.AC
         public override String AmGetFieldFormat(int hApiField)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetFieldFormat(hApiField, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetFieldFormat(hApiField, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -1490,7 +1490,7 @@ namespace ITAM.AC
         public override String AmGetIndexName(int hApiIndex)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetIndexName(hApiIndex, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetIndexName(hApiIndex, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -1903,7 +1903,7 @@ namespace ITAM.AC
         public override String AmGenSqlName(String strText)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GenSqlName(strText, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GenSqlName(strText, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -1917,14 +1917,14 @@ namespace ITAM.AC
         public override String AmCurrentLanguage()
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_CurrentLanguage(strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_CurrentLanguage(strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
         public override String AmCurrentIsoLang()
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_CurrentIsoLang(strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_CurrentIsoLang(strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -1935,7 +1935,7 @@ namespace ITAM.AC
         public override String AmListToString(String strSource, String strColSep, String strLineSep, String strIdSep)
         {
             ClearStringBuffer(AC44.CONST_MAX_LONG_TEXT_LENGTH);
-            lAmStatus = Am_ListToString(strSource, strColSep, strLineSep, strIdSep, strAmBuf, (int)(AC44.CONST_MAX_LONG_TEXT_LENGTH));
+            lAmStatus = Am_ListToString(strSource, strColSep, strLineSep, strIdSep, strAmBuf, AC44.CONST_MAX_LONG_TEXT_LENGTH);
             return strAmBuf.ToString();
         }
 
@@ -1949,7 +1949,7 @@ namespace ITAM.AC
         public override String AmConvertDoubleToString(double dSrc)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_ConvertDoubleToString(dSrc, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_ConvertDoubleToString(dSrc, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -1963,7 +1963,7 @@ namespace ITAM.AC
         public override String AmConvertMonetaryToString(double dSrc)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_ConvertMonetaryToString(dSrc, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_ConvertMonetaryToString(dSrc, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -2011,7 +2011,7 @@ namespace ITAM.AC
         public override String AmSqlTextConst(String strText)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_SqlTextConst(strText, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_SqlTextConst(strText, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -2025,21 +2025,21 @@ namespace ITAM.AC
         public override String AmEnumValList(String strEnumName, int bNoCase, String strLineSep)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = AC44.Am_EnumValList(hAmCurrentCnx, strEnumName, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT), bNoCase, strLineSep);
+            lAmStatus = AC44.Am_EnumValList(hAmCurrentCnx, strEnumName, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT, bNoCase, strLineSep);
             return strAmBuf.ToString();
         }
 
         public override String AmApiCryptPassword(String strLogin, String strPassword)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_ApiCryptPassword(hAmCurrentCnx, strLogin, strPassword, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_ApiCryptPassword(hAmCurrentCnx, strLogin, strPassword, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
         public override String AmRevCryptPassword(String strPassword)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_RevCryptPassword(hAmCurrentCnx, strPassword, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_RevCryptPassword(hAmCurrentCnx, strPassword, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -2053,7 +2053,7 @@ namespace ITAM.AC
         public override String AmLoginName()
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_LoginName(hAmCurrentCnx, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_LoginName(hAmCurrentCnx, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -2067,7 +2067,7 @@ namespace ITAM.AC
         public override String AmTableDesc(String strSqlName)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_TableDesc(hAmCurrentCnx, strSqlName, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_TableDesc(hAmCurrentCnx, strSqlName, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -2082,7 +2082,7 @@ namespace ITAM.AC
         public override String AmDefaultCurrency()
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_DefaultCurrency(hAmCurrentCnx, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_DefaultCurrency(hAmCurrentCnx, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -2096,14 +2096,14 @@ namespace ITAM.AC
         public override String AmConvertDateUnixToString(int lUnixDate)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_ConvertDateUnixToString(hAmCurrentCnx, lUnixDate, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_ConvertDateUnixToString(hAmCurrentCnx, lUnixDate, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
         public override String AmConvertDateUnixToIntl(int lUnixDate)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_ConvertDateUnixToIntl(hAmCurrentCnx, lUnixDate, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_ConvertDateUnixToIntl(hAmCurrentCnx, lUnixDate, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -2171,35 +2171,35 @@ namespace ITAM.AC
         public override String AmDbGetList(String strQuery, String strColSep, String strLineSep, String strIdSep)
         {
             ClearStringBuffer(AC44.CONST_MAX_LONG_TEXT_LENGTH);
-            lAmStatus = Am_DbGetList(hAmCurrentCnx, strQuery, strAmBuf, (int)(AC44.CONST_MAX_LONG_TEXT_LENGTH), strColSep, strLineSep, strIdSep);
+            lAmStatus = Am_DbGetList(hAmCurrentCnx, strQuery, strAmBuf, AC44.CONST_MAX_LONG_TEXT_LENGTH, strColSep, strLineSep, strIdSep);
             return strAmBuf.ToString();
         }
 
         public override String AmDbGetListEx(String strQuery, String strColSep, String strLineSep, String strIdSep)
         {
             ClearStringBuffer(AC44.CONST_MAX_LONG_TEXT_LENGTH);
-            lAmStatus = Am_DbGetListEx(hAmCurrentCnx, strQuery, strAmBuf, (int)(AC44.CONST_MAX_LONG_TEXT_LENGTH), strColSep, strLineSep, strIdSep);
+            lAmStatus = Am_DbGetListEx(hAmCurrentCnx, strQuery, strAmBuf, AC44.CONST_MAX_LONG_TEXT_LENGTH, strColSep, strLineSep, strIdSep);
             return strAmBuf.ToString();
         }
 
         public override String AmDbGetString(String strQuery, String strColSep, String strLineSep)
         {
             ClearStringBuffer(AC44.CONST_MAX_LONG_TEXT_LENGTH);
-            lAmStatus = Am_DbGetString(hAmCurrentCnx, strQuery, strAmBuf, (int)(AC44.CONST_MAX_LONG_TEXT_LENGTH), strColSep, strLineSep);
+            lAmStatus = Am_DbGetString(hAmCurrentCnx, strQuery, strAmBuf, AC44.CONST_MAX_LONG_TEXT_LENGTH, strColSep, strLineSep);
             return strAmBuf.ToString();
         }
 
         public override String AmDbGetStringEx(String strQuery, String strColSep, String strLineSep)
         {
             ClearStringBuffer(AC44.CONST_MAX_LONG_TEXT_LENGTH);
-            lAmStatus = Am_DbGetStringEx(hAmCurrentCnx, strQuery, strAmBuf, (int)(AC44.CONST_MAX_LONG_TEXT_LENGTH), strColSep, strLineSep);
+            lAmStatus = Am_DbGetStringEx(hAmCurrentCnx, strQuery, strAmBuf, AC44.CONST_MAX_LONG_TEXT_LENGTH, strColSep, strLineSep);
             return strAmBuf.ToString();
         }
 
         public override String AmGetComputeString(String strTableName, int lRecordId, String strTemplate)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetComputeString(hAmCurrentCnx, strTableName, lRecordId, strTemplate, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetComputeString(hAmCurrentCnx, strTableName, lRecordId, strTemplate, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -2251,14 +2251,14 @@ namespace ITAM.AC
         public override String AmGetNTDomains()
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetNTDomains(strAmBuf, (int)AC44.CONST_MAX_TEXT_LENGHT);
+            lAmStatus = Am_GetNTDomains(strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
         public override String AmGetNTUsersInDomain(String strDomain)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetNTUsersInDomain(strDomain, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetNTUsersInDomain(strDomain, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -2272,7 +2272,7 @@ namespace ITAM.AC
         public override String AmFormatCurrency(double dAmount, String strCurrency)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_FormatCurrency(dAmount, strCurrency, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_FormatCurrency(dAmount, strCurrency, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -2376,14 +2376,14 @@ namespace ITAM.AC
         public override String AmCryptPassword(String strUser, String strPasswd)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_CryptPassword(hAmCurrentCnx, strUser, strPasswd, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_CryptPassword(hAmCurrentCnx, strUser, strPasswd, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
         public override String AmOverflowTables(String strBasisTable)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_OverflowTables(hAmCurrentCnx, strBasisTable, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_OverflowTables(hAmCurrentCnx, strBasisTable, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
@@ -2779,14 +2779,14 @@ namespace ITAM.AC
         public override String AmGetPOLinePriceCur(int lPOrdLineId)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetPOLinePriceCur(hAmCurrentCnx, lPOrdLineId, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetPOLinePriceCur(hAmCurrentCnx, lPOrdLineId, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 
         public override String AmGetPOLineReference(int lPOrdLineId)
         {
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
-            lAmStatus = Am_GetPOLineReference(hAmCurrentCnx, lPOrdLineId, strAmBuf, (int)(AC44.CONST_MAX_TEXT_LENGHT));
+            lAmStatus = Am_GetPOLineReference(hAmCurrentCnx, lPOrdLineId, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
             return strAmBuf.ToString();
         }
 

@@ -706,7 +706,7 @@ namespace ITAM.AC
 		{
 			Int32		recordId=0;
 			Int32		recordHandle;
-			Int32		lStatus = (Int32) AMPROCESS_STATUS_RUNNING;
+			Int32		lStatus = AMPROCESS_STATUS_RUNNING;
 			Boolean		isRunning = false;
 			String		ErrMessage = "";
 
@@ -723,7 +723,7 @@ namespace ITAM.AC
 			// reason in Description, so the refused attempt stays visible. The caller still
 			// receives 0 and should not go on.
 			if (isRunning) {
-				lStatus = (Int32) AMPROCESS_STATUS_OTHER;
+				lStatus = AMPROCESS_STATUS_OTHER;
 				ErrMessage = "Attempt to run script while other script is running .check flag = " + checkIfRunning.ToString();
 			}
 		
@@ -783,7 +783,7 @@ namespace ITAM.AC
 			string startDateString;
 			string endDateString;
 			string filterString;
-			Int32 lStatus = (Int32) AMPROCESS_STATUS_RUNNING;
+			Int32 lStatus = AMPROCESS_STATUS_RUNNING;
 			Boolean isRunning = false;
 			String ErrMessage = "";
 
@@ -796,7 +796,7 @@ namespace ITAM.AC
 			// empty string here only.
 			filterString = "Name='" + (scriptName ?? "").ToLower().Replace("'", "''") + "' AND GroupText='" + (strGroup ?? "").ToLower().Replace("'", "''") + "' AND dtStart > " + startDateString + " AND dtStart < " + endDateString;
 
-			lStatus = (Int32) AMPROCESS_STATUS_RUNNING;
+			lStatus = AMPROCESS_STATUS_RUNNING;
 			ErrMessage = "";
 
 			if (cntMax < 0)
@@ -817,7 +817,7 @@ namespace ITAM.AC
 			if (checkIfRunning != AMPROCESS_CHECK_NONE) 
 				isRunning = prc_IsRunning(scriptName, strGroup, checkIfRunning);
 			if (isRunning) {
-				lStatus = (Int32) AMPROCESS_STATUS_OTHER;
+				lStatus = AMPROCESS_STATUS_OTHER;
 				ErrMessage = "Attempt to run script while other script is running .check flag = " + checkIfRunning.ToString();
 			}
 			
