@@ -768,9 +768,9 @@ namespace ITAM.AC
 
     public override string AmGetFieldStrValue(int hApiObject, int lFieldPos)
     {
-        // This overload of ClearStringBuffer takes the object and field position, presumably to
-        // size the buffer for this field. The capacity it sets is passed on so the native call
-        // never writes past it.
+        // This overload of ClearStringBuffer takes the object and field position to size the
+        // buffer for this field. The capacity it sets is passed on so the native call never
+        // writes past it.
         ClearStringBuffer(hApiObject, lFieldPos);
 
         // lAmStatus keeps the native return value, but no exception is raised here. Failures in
@@ -1003,8 +1003,8 @@ namespace ITAM.AC
 
     public override int AmLastError()
     {
-        // This does not call CheckDllCallResult. That helper presumably reads the error state, so
-        // checking here could recurse or clear the code being read.
+        // This does not call CheckDllCallResult. That helper reads the error state through this
+        // method, so checking here would recurse.
         return Am_LastError(hAmCurrentCnx);
     }
 
@@ -1643,9 +1643,7 @@ namespace ITAM.AC
         int res = 0;
         try
         {
-
-            // The doubled semicolon is an empty statement and has no effect.
-            res = Am_SetFieldLongValue(hApiRecord, strFieldName, lValue); ;
+            res = Am_SetFieldLongValue(hApiRecord, strFieldName, lValue);
             CheckDllCallResult();
         }
         catch (Exception e)
