@@ -258,34 +258,34 @@ namespace ITAM.Load.Excel
                 DataTable dtRange = new DataTable();
                 Object[,] arData = GetData(startCol, startRow);
 
-                // Dimension 0 holds rows and dimension 1 holds columns, whatever these names say.
-                int lastRow = arData.GetLowerBound(0), lastCol = arData.GetUpperBound(0);
-                int firstRow = arData.GetLowerBound(1), firstCol = arData.GetUpperBound(1);
+                // Dimension 0 holds rows and dimension 1 holds columns.
+                int firstRow = arData.GetLowerBound(0), lastRow = arData.GetUpperBound(0);
+                int firstCol = arData.GetLowerBound(1), lastCol = arData.GetUpperBound(1);
 
                 // The first row of the range supplies the column names, typed Object so that mixed
                 // cell values fit.
-                for (int i = firstRow; i <= firstCol; i++)
+                for (int i = firstCol; i <= lastCol; i++)
                 {
                     DataColumn dColumn = new DataColumn();
 
                     // An empty header cell gives an empty name, which the table replaces with a
                     // default one (Column1, ...).
-                    dColumn.ColumnName = Convert.ToString(arData[lastRow, i]);
+                    dColumn.ColumnName = Convert.ToString(arData[firstRow, i]);
                     dColumn.DataType = typeof(Object);
 
                     dtRange.Columns.Add(dColumn);
                 }
 
-                for (int j = lastRow + 1; j <= lastCol; j++)
+                for (int j = firstRow + 1; j <= lastRow; j++)
                 {
                     DataRow dRow = dtRange.NewRow();
 
-                    for (int i = firstRow; i <= firstCol; i++)
+                    for (int i = firstCol; i <= lastCol; i++)
                     {
                         // For example, with array bounds rows 1..5 and columns 1..3, row 1 becomes
                         // the headers, rows 2..5 become the data, and columns 1..3 map to table
                         // indexes 0..2.
-                        dRow[i - firstRow] = arData[j, i];
+                        dRow[i - firstCol] = arData[j, i];
                     }
 
                     dtRange.Rows.Add(dRow);
