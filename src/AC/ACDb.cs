@@ -616,12 +616,12 @@ namespace ITAM.AC
 					// and so on up to "_99", because DataTable column names must be unique. If 99
 					// suffixes are already taken, the loop ends with a clash and Columns.Add
 					// throws.
-					string unvoidableName = fieldName;
-					for(int postfixId = 1; dt.Columns.Contains(unvoidableName) && postfixId<100; postfixId++)
+					string uniqueName = fieldName;
+					for(int postfixId = 1; dt.Columns.Contains(uniqueName) && postfixId<100; postfixId++)
 					{
-						unvoidableName = fieldName + "_" + postfixId.ToString();
+						uniqueName = fieldName + "_" + postfixId.ToString();
 					}
-					DataColumn	dc = new DataColumn(unvoidableName);
+					DataColumn	dc = new DataColumn(uniqueName);
                     // The column's .NET type comes from the field type. Unknown or Date-like types
                     // follow ConvertACFieldType2DotNetType, which throws on an unrecognised type
                     // before any row is read.
@@ -899,33 +899,33 @@ namespace ITAM.AC
 		/// <param name="checkIfRunning">check method - see  AMPROCESS_CHECK_XXX constants</param>
 		public Boolean prc_IsRunning(String scriptName, String strGroup, Int32 checkIfRunning) {
 			String SqlQuery, SqlStatus;
-			Int32  IsRunning;
+			Int32  cntRunning;
 			Boolean isRunning = false;
 
 			scriptName = scriptName.ToLower();
 			strGroup = strGroup.ToLower();
-			IsRunning= 0;
+			cntRunning= 0;
 
 			SqlQuery = "select count(lProcessId) from amProcess where ";
 
 			if (checkIfRunning == AMPROCESS_CHECK_NAME) {
 				SqlStatus = " ilStatus = "+AMPROCESS_STATUS_RUNNING+" and Name = '" + scriptName.Replace("'", "''") + "'";
 				SqlQuery = SqlQuery + SqlStatus;
-				IsRunning = AmDbGetLong(SqlQuery);
+				cntRunning = AmDbGetLong(SqlQuery);
 			} else
 			if (checkIfRunning == AMPROCESS_CHECK_GROUP) {
 				SqlStatus = " ilStatus = "+AMPROCESS_STATUS_RUNNING+" and GroupText = '" + strGroup.Replace("'", "''") + "'";
 				SqlQuery = SqlQuery + SqlStatus;
-				IsRunning = AmDbGetLong (SqlQuery);
+				cntRunning = AmDbGetLong (SqlQuery);
 			} else
 			if (checkIfRunning == AMPROCESS_CHECK_ANY) {
 				SqlStatus = " ilStatus = "+AMPROCESS_STATUS_RUNNING+" ";
 				SqlQuery = SqlQuery + SqlStatus;
-				IsRunning = AmDbGetLong(SqlQuery);
+				cntRunning = AmDbGetLong(SqlQuery);
 			} else 
 				isRunning = false;
 			
-			if (IsRunning > 0)
+			if (cntRunning > 0)
 				isRunning = true;
 
 			return isRunning;
