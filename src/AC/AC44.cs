@@ -854,22 +854,18 @@ namespace ITAM.AC
         /// </summary>
         public override string  AmGetFieldName(int hApiObject, int lFieldPos)
         {
-            string strReturn;
             // The buffer must be sized before the call, because the native side writes at most the
             // length passed alongside it.
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
             lAmStatus = Am_GetFieldName(hApiObject, lFieldPos, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
-            strReturn = strAmBuf.ToString();
-            return strReturn;
+            return strAmBuf.ToString();
         }
 
         public override string AmGetFieldRights(int hApiObject, int lFieldPos)
         {
-            string strReturn;
             ClearStringBuffer(AC44.CONST_MAX_TEXT_LENGHT);
             lAmStatus = Am_GetFieldRights(hApiObject, lFieldPos, strAmBuf, AC44.CONST_MAX_TEXT_LENGHT);
-            strReturn = strAmBuf.ToString();
-            return strReturn;
+            return strAmBuf.ToString();
         }
 
         /// <summary>
@@ -879,11 +875,9 @@ namespace ITAM.AC
         /// </summary>
         public override string AmGetFieldStrValue(int hApiObject, int lFieldPos)
         {
-            string strReturn;
             ClearStringBuffer(hApiObject, lFieldPos);
             lAmStatus = Am_GetFieldStrValue(hApiObject, lFieldPos, strAmBuf, strAmBuf.Capacity);
-            strReturn = strAmBuf.ToString();
-            return strReturn;
+            return strAmBuf.ToString();
         }
 
         public override int AmGetFieldLongValue(int hApiObject, int lFieldPos)
@@ -895,8 +889,7 @@ namespace ITAM.AC
 
         public override double AmGetFieldDoubleValue(int hApiObject, int lFieldPos)
         {
-            double dReturn;
-            dReturn = Am_GetFieldDoubleValue(hApiObject, lFieldPos);
+            double dReturn = Am_GetFieldDoubleValue(hApiObject, lFieldPos);
             CheckDllCallResult();
             return dReturn;
         }
@@ -1853,9 +1846,7 @@ namespace ITAM.AC
         /// </summary>
         public override int AmOpenConnection(String strDataSource, String strUser, String strPwd)
         {
-            int iReturn = 0;
-
-            iReturn = Am_OpenConnection(strDataSource, strUser, strPwd);
+            int iReturn = Am_OpenConnection(strDataSource, strUser, strPwd);
             if (iReturn == 0)
             { throw new Exception("Can't connect to AssetCenter database, wrong connection data"); }
 
@@ -1974,9 +1965,7 @@ namespace ITAM.AC
         /// </summary>
         public override DateTime AmCurrentDate()
         {
-            int lReturn = 0;
-            lReturn = Am_CurrentDate();
-            return dateCToVB(lReturn);
+            return dateCToVB(Am_CurrentDate());
         }
 
         /// <summary>
@@ -1985,16 +1974,12 @@ namespace ITAM.AC
         /// </summary>
         public override DateTime AmDateAdd(DateTime tmStart, int tsDuration)
         {
-            int lReturn = 0;
-            lReturn = Am_DateAdd(dateVBToC(tmStart), tsDuration);
-            return dateCToVB(lReturn);
+            return dateCToVB(Am_DateAdd(dateVBToC(tmStart), tsDuration));
         }
 
         public override DateTime AmDateAddLogical(DateTime tmStart, int tsDuration)
         {
-            int lReturn = 0;
-            lReturn = Am_DateAddLogical(dateVBToC(tmStart), tsDuration);
-            return dateCToVB(lReturn);
+            return dateCToVB(Am_DateAddLogical(dateVBToC(tmStart), tsDuration));
         }
 
         /// <summary>
@@ -2116,9 +2101,7 @@ namespace ITAM.AC
 
         public override DateTime AmCurrentServerDate()
         {
-            int lReturn = 0;
-            lReturn = Am_CurrentServerDate(hAmCurrentCnx);
-            return dateCToVB(lReturn);
+            return dateCToVB(Am_CurrentServerDate(hAmCurrentCnx));
         }
 
         public override int AmDbExecAql(String strAqlStatement)
@@ -2216,9 +2199,7 @@ namespace ITAM.AC
         /// </summary>
         public override int AmGetConnection(String strDataSource, String strSudoerUser, String strSudoerPwd, String strUser)
         {
-            int iReturn = 0;
-
-            iReturn = AC44.Am_GetConnection(strDataSource, strSudoerUser, strSudoerPwd, strUser);
+            int iReturn = AC44.Am_GetConnection(strDataSource, strSudoerUser, strSudoerPwd, strUser);
             if (iReturn != 0) hAmCurrentCnx = iReturn;
             return iReturn;
         }

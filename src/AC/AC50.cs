@@ -1932,11 +1932,9 @@ namespace ITAM.AC
 
     public override int AmOpenConnection(string strDataSource, string strUser, string strPwd)
     {
-        int result = 0;
-
         // Am_OpenConnection returns a connection handle. Zero means the connection failed, and in
         // that case the stored handle is left unchanged.
-        result = Am_OpenConnection(strDataSource, strUser, strPwd);
+        int result = Am_OpenConnection(strDataSource, strUser, strPwd);
         if (result == 0)
         {
             throw new Exception("Can't connect to AssetCenter database, wrong connection data");
@@ -2080,33 +2078,21 @@ namespace ITAM.AC
 
     public override DateTime AmCurrentDate()
     {
-        int result = 0;
-
-        result = Am_CurrentDate();
-
         // The native result is a C-style date number, converted to DateTime by dateCToVB. No
         // result check is made, so a failed call still yields a converted value.
-        return dateCToVB(result);
+        return dateCToVB(Am_CurrentDate());
     }
 
     public override DateTime AmDateAdd(DateTime tmStart, int tsDuration)
     {
-        int result = 0;
-
         // The start date is converted to the native date number with dateVBToC, and the duration
         // is passed through unchanged as an int.
-        result = Am_DateAdd(dateVBToC(tmStart), tsDuration);
-
-        return dateCToVB(result);
+        return dateCToVB(Am_DateAdd(dateVBToC(tmStart), tsDuration));
     }
 
     public override DateTime AmDateAddLogical(DateTime tmStart, int tsDuration)
     {
-        int result = 0;
-
-        result = Am_DateAddLogical(dateVBToC(tmStart), tsDuration);
-
-        return dateCToVB(result);
+        return dateCToVB(Am_DateAddLogical(dateVBToC(tmStart), tsDuration));
     }
 
     public override int AmDateDiff(DateTime tmEnd, DateTime tmStart)
@@ -2258,12 +2244,8 @@ namespace ITAM.AC
 
     public override DateTime AmCurrentServerDate()
     {
-        int result = 0;
-
-        result = Am_CurrentServerDate(hAmCurrentCnx);
-
         // As with AmCurrentDate, there is no result check here.
-        return dateCToVB(result);
+        return dateCToVB(Am_CurrentServerDate(hAmCurrentCnx));
     }
 
     public override int AmDbExecAql(string strAqlStatement)
@@ -2377,11 +2359,9 @@ namespace ITAM.AC
 
     public override int AmGetConnection(string strDataSource, string strSudoerUser, string strSudoerPwd, string strUser)
     {
-        int res = 0;
-
         // Unlike AmOpenConnection, a zero result raises no exception. It leaves the current handle
         // as it is.
-        res = Am_GetConnection(strDataSource, strSudoerUser, strSudoerPwd, strUser);
+        int res = Am_GetConnection(strDataSource, strSudoerUser, strSudoerPwd, strUser);
 
         // A non-zero handle replaces hAmCurrentCnx, so later connection-level calls go to this
         // connection.
